@@ -413,13 +413,13 @@ namespace EVMETOR.XSK.Setup
             {
                 SILogger.WriteLog("开始进行解压客户端...");
                 // Entry names are read as gb2312 so Chinese file names come out intact.
-                using (ZipFile zipFile = ZipFile.Read(tmpZipFile, System.Text.Encoding.GetEncoding("gb2312")))
+                using (ZipFile zipFile = ZipFile.Read(tmpZipFile, new ReadOptions { Encoding = System.Text.Encoding.GetEncoding("gb2312") }))
                 {
                     zipFile.ExtractProgress += new EventHandler<ExtractProgressEventArgs>(ZipFile_ExtractProgress);
                     zipFile.ExtractAll(SetupConfig.HostInstallLocation, ExtractExistingFileAction.OverwriteSilently);
                 }
                 string uninstallextHostDir = Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), "evmetor", "xsk", "uninstall");
-                using (ZipFile zipFilee = ZipFile.Read(tmpZipFile, System.Text.Encoding.GetEncoding("gb2312")))
+                using (ZipFile zipFilee = ZipFile.Read(tmpZipFile, new ReadOptions { Encoding = System.Text.Encoding.GetEncoding("gb2312") }))
                 {
                     zipFilee.ExtractProgress += new EventHandler<ExtractProgressEventArgs>(ZipFile_ExtractProgress);
                     zipFilee.ExtractAll(uninstallextHostDir, ExtractExistingFileAction.OverwriteSilently);
@@ -446,7 +446,7 @@ namespace EVMETOR.XSK.Setup
             {
                 SILogger.WriteLog("开始进行解压...");
                 string pgsqlDir = SetupConfig.GetPgSQLDirectory();
-                using (ZipFile zipFile = ZipFile.Read(tmpZipFile, System.Text.Encoding.GetEncoding("gb2312")))
+                using (ZipFile zipFile = ZipFile.Read(tmpZipFile, new ReadOptions { Encoding = System.Text.Encoding.GetEncoding("gb2312") }))
                 {
                     //计算进度
                     zipFile.ExtractProgress += new EventHandler<ExtractProgressEventArgs>(zipFileLock_ExtractProgress);
@@ -472,7 +472,7 @@ namespace EVMETOR.XSK.Setup
             {
                 string makeOutDir = SetupConfig.GetMakeOutDirectory();
                 SILogger.WriteLog("开始进行解压...");
-                using (ZipFile zipFile = ZipFile.Read(tmpZipFile, System.Text.Encoding.GetEncoding("gb2312")))
+                using (ZipFile zipFile = ZipFile.Read(tmpZipFile, new ReadOptions { Encoding = System.Text.Encoding.GetEncoding("gb2312") }))
                 {
                     //计算进度
                     zipFile.ExtractProgress += new EventHandler<ExtractProgressEventArgs>((s, args) =>

@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+
+namespace EVMETOR.Core
+{
+    /// <summary>
+    /// Setup log: one file a day under CommonApplicationData\evmetor\xsk\log, outside the install folder.
+    /// </summary>
+    public static class SILogger
+    {
+        private static readonly object _lock = new object();
+
+        public static void WriteLog(string message)
+        {
+            Append(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + message);
+        }
+
+        public static void WriteErrorFile(Exception ex)
+        {
+            Append(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + ex);
+        }
+
+        private static void Append(string line)
+        {
+            string logDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "evmetor", "xsk", "log");
+            lock (_lock)
+            {
+                System.IO.Directory.CreateDirectory(logDir);
+                System.IO.File.AppendAllText(Path.Combine(logDir, DateTime.Now.ToString("yyyyMMdd") + ".log"), line + Environment.NewLine);
+            }
+        }
+    }
+}
