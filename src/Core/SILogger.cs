@@ -12,21 +12,21 @@ namespace EVMETOR.Core
 
         public static void WriteLog(string message)
         {
-            Append(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + message);
+            Append(message);
         }
 
         public static void WriteErrorFile(Exception ex)
         {
-            Append(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + ex);
+            Append(ex.ToString());
         }
 
-        private static void Append(string line)
+        private static void Append(string text)
         {
             string logDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "evmetor", "xsk", "log");
             lock (_lock)
             {
                 System.IO.Directory.CreateDirectory(logDir);
-                System.IO.File.AppendAllText(Path.Combine(logDir, DateTime.Now.ToString("yyyyMMdd") + ".log"), line + Environment.NewLine);
+                System.IO.File.AppendAllText(Path.Combine(logDir, DateTime.Now.ToString("yyyyMMdd") + ".log"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + text + Environment.NewLine);
             }
         }
     }
