@@ -149,6 +149,12 @@ namespace EVMETOR.XSK.Setup
 
         private void btnNextTwo_Click(object sender, EventArgs e)
         {
+            // A typed folder gets the same English-only check for the main cashier as a picked one.
+            if (_clienttype == "1" && HasChinese(txtPath.Text.Trim()))
+            {
+                MsgBox.Information("主收银安装目录请选择英文目录！", "");
+                return;
+            }
             try
             {
                 // Creating the folder doubles as path validation. An invalid path or one without
@@ -173,7 +179,7 @@ namespace EVMETOR.XSK.Setup
             string str = txtPath.Text;
             // A path that ends with AppCode is trimmed back to its parent so the dialog opens
             // there. AppCode is appended again to the folder the user picks.
-            if ((str.LastIndexOf(SetupConfig.AppCode)) == (str.Length - SetupConfig.AppCode.Length))
+            if (str.EndsWith(SetupConfig.AppCode))
             {
                 str = str.Substring(0, str.LastIndexOf(SetupConfig.AppCode));
             }
@@ -1003,7 +1009,6 @@ namespace EVMETOR.XSK.Setup
             startInfo.CreateNoWindow = true;
             startInfo.FileName = batFile;
             startInfo.WorkingDirectory = Path.GetDirectoryName(batFile);
-            Process process = Process.Start(startInfo);
             try
             {
                 Process.Start(startInfo);
