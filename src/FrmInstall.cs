@@ -425,10 +425,10 @@ namespace EVMETOR.XSK.Setup
                     zipFile.ExtractAll(SetupConfig.HostInstallLocation, ExtractExistingFileAction.OverwriteSilently);
                 }
                 string uninstallextHostDir = Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), "evmetor", "xsk", "uninstall");
-                using (ZipFile zipFilee = ZipFile.Read(tmpZipFile, new ReadOptions { Encoding = System.Text.Encoding.GetEncoding("gb2312") }))
+                using (ZipFile zipFile = ZipFile.Read(tmpZipFile, new ReadOptions { Encoding = System.Text.Encoding.GetEncoding("gb2312") }))
                 {
-                    zipFilee.ExtractProgress += new EventHandler<ExtractProgressEventArgs>(ZipFile_ExtractProgress);
-                    zipFilee.ExtractAll(uninstallextHostDir, ExtractExistingFileAction.OverwriteSilently);
+                    zipFile.ExtractProgress += new EventHandler<ExtractProgressEventArgs>(ZipFile_ExtractProgress);
+                    zipFile.ExtractAll(uninstallextHostDir, ExtractExistingFileAction.OverwriteSilently);
                 }
                 SILogger.WriteLog("Data1.cab解压完成！");
             }
@@ -455,7 +455,7 @@ namespace EVMETOR.XSK.Setup
                 using (ZipFile zipFile = ZipFile.Read(tmpZipFile, new ReadOptions { Encoding = System.Text.Encoding.GetEncoding("gb2312") }))
                 {
                     //计算进度
-                    zipFile.ExtractProgress += new EventHandler<ExtractProgressEventArgs>(zipFileLock_ExtractProgress);
+                    zipFile.ExtractProgress += new EventHandler<ExtractProgressEventArgs>(zipFilePgsql_ExtractProgress);
                     zipFile.ExtractAll(pgsqlDir, ExtractExistingFileAction.OverwriteSilently);
                 }
                 SILogger.WriteLog("Data2.cab解压完成！");
@@ -486,7 +486,7 @@ namespace EVMETOR.XSK.Setup
                         //发送进度条百分比
                         if (args.EntriesTotal > 0)
                         {
-                            // Same 30–40 mapping as zipFileLock_ExtractProgress.
+                            // Same 30–40 mapping as zipFilePgsql_ExtractProgress.
                             bgwInstall.ReportProgress((30 + (int)(((decimal)args.EntriesExtracted / args.EntriesTotal) * 10)), "正在解压：" + args.CurrentEntry.FileName + "...");
                         }
                     });
@@ -507,9 +507,9 @@ namespace EVMETOR.XSK.Setup
         /// </summary>
         private void InstallVCEnviroument()
         {
-            string tmpZipFile = Path.Combine(Application.StartupPath, "vcredist.exe");
+            string vcredistFile = Path.Combine(Application.StartupPath, "vcredist.exe");
             // If vcredist.exe is absent from the package, the runtime check is skipped entirely.
-            if (System.IO.File.Exists(tmpZipFile))
+            if (System.IO.File.Exists(vcredistFile))
             {
                 bool permissionSetup = false;
                 //检查是否已安装
@@ -575,8 +575,8 @@ namespace EVMETOR.XSK.Setup
         /// </summary>
         private void CopySetupFiles()
         {
-            string uninstallFile = SetupConfig.GetUninstallExePath();
-            string tmpDestinationDir = Path.Combine(uninstallFile, "uninstall");
+            string uninstallDir = SetupConfig.GetUninstallExePath();
+            string tmpDestinationDir = Path.Combine(uninstallDir, "uninstall");
             if (!System.IO.Directory.Exists(tmpDestinationDir))
             {
                 System.IO.Directory.CreateDirectory(tmpDestinationDir);
@@ -718,23 +718,23 @@ namespace EVMETOR.XSK.Setup
                 {
                     //保存到源安装目录下
                     //备份数据库
-                    string pghost = Path.GetFullPath(@"..\PostgreSQL_backup");
+                    string pgbakDir = Path.GetFullPath(@"..\PostgreSQL_backup");
                     if (!string.IsNullOrEmpty(SetupConfig.Location))
                     {
                         System.IO.DirectoryInfo i = new System.IO.DirectoryInfo(SetupConfig.Location);
-                        pghost = Path.Combine(i.Parent.FullName, "PostgreSQL_backup");
+                        pgbakDir = Path.Combine(i.Parent.FullName, "PostgreSQL_backup");
                         pgbin = Path.Combine(SetupConfig.Location, "pgsql");
                         pgbin = Path.Combine(pgbin, "bin");
                         SILogger.WriteLog("自动备份数据库数据库文件路径：" + pgbin);
                     }
-                    if (!Directory.Exists(pghost))
+                    if (!Directory.Exists(pgbakDir))
                     {
-                        Directory.CreateDirectory(pghost);
+                        Directory.CreateDirectory(pgbakDir);
                     }
                     // The file name has one-second resolution (yyyyMMddHHmmss), so each uninstall
                     // run gets its own file.
-                    pgstorebak = Path.Combine(pghost, DateTime.Now.ToString("yyyyMMddHHmmss") + ".bak");
-                    SILogger.WriteLog("开始在路径" + pghost + "进行数据库备份");
+                    pgstorebak = Path.Combine(pgbakDir, DateTime.Now.ToString("yyyyMMddHHmmss") + ".bak");
+                    SILogger.WriteLog("开始在路径" + pgbakDir + "进行数据库备份");
                     // The backup is taken before CloseProgram stops and deletes the PostgreSQL
                     // service.
                     PGManger pg = new PGManger();
@@ -1048,7 +1048,7 @@ namespace EVMETOR.XSK.Setup
             }
         }
 
-        private void zipFileLock_ExtractProgress(object sender, ExtractProgressEventArgs e)
+        private void zipFilePgsql_ExtractProgress(object sender, ExtractProgressEventArgs e)
         {
             //发送进度条百分比
             if (e.EntriesTotal > 0)
