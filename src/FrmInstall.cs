@@ -19,7 +19,6 @@ using IWshRuntimeLibrary;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.ServiceProcess;
-using EVMETOR.XSK.Setup;
 
 namespace EVMETOR.XSK.Setup
 {
@@ -241,14 +240,7 @@ namespace EVMETOR.XSK.Setup
             }
             else
             {
-                if (_meetErr)
-                {
-                    System.Environment.Exit(0);
-                }
-                else
-                {
-                    System.Environment.Exit(0);
-                }
+                System.Environment.Exit(0);
             }
         }
 
@@ -374,7 +366,7 @@ namespace EVMETOR.XSK.Setup
                 }
                 if (_isDecompressCompleted)
                 {
-                    txtInfo.Text = "正在解压系统所需文件  " + (100).ToString() + "% ...";
+                    txtInfo.Text = "正在解压系统所需文件  100% ...";
                     return;
                 }
                 else
@@ -621,10 +613,8 @@ namespace EVMETOR.XSK.Setup
                 string strArguments = string.Empty;
                 WshShell shell = new IWshRuntimeLibrary.WshShellClass();
                 IWshShortcut _shortcut;
-                //是否创建桌面快捷方式
-                bool boolTempShort = true;
                 string installDir = SetupConfig.GetClientDirectory();
-                string shortcutName = string.Format("汇食客门店系统.lnk");
+                string shortcutName = "汇食客门店系统.lnk";
                 if (_clienttype == "1")
                 {
                     shortcutName = string.Format("汇食客门店系统({0}).lnk", "主");
@@ -635,7 +625,7 @@ namespace EVMETOR.XSK.Setup
                 }
                 else if (_clienttype == "3")
                 {
-                    shortcutName = string.Format("汇食客自助点餐系统.lnk");
+                    shortcutName = "汇食客自助点餐系统.lnk";
                 }
 
                 //客户端桌面快捷方式
@@ -659,7 +649,7 @@ namespace EVMETOR.XSK.Setup
                 _shortcut.WindowStyle = 1;
                 _shortcut.Save();
 
-                shortcutName = string.Format("重新下载升级包.lnk");
+                shortcutName = "重新下载升级包.lnk";
                 _shortcut = (IWshShortcut)shell.CreateShortcut(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.StartMenu), "汇食客", shortcutName));
                 _shortcut.TargetPath = System.IO.Path.Combine(installDir, "EVMETOR.DownLoad.exe");
                 _shortcut.Arguments = strArguments;
@@ -667,7 +657,7 @@ namespace EVMETOR.XSK.Setup
                 _shortcut.WindowStyle = 1;
                 _shortcut.Save();
 
-                shortcutName = string.Format("数据库备份恢复工具.lnk");
+                shortcutName = "数据库备份恢复工具.lnk";
                 _shortcut = (IWshShortcut)shell.CreateShortcut(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.StartMenu), "汇食客", shortcutName));
                 _shortcut.TargetPath = System.IO.Path.Combine(installDir, "EVMETOR.PGDataTool.exe");
                 _shortcut.Arguments = strArguments;
@@ -862,7 +852,7 @@ namespace EVMETOR.XSK.Setup
 
                     bgwRollback.ReportProgress(60, "正在卸载Pgsql服务...");
                     SILogger.WriteLog("开始卸载Pgsql服务");
-                    SIRunEXE.RunCmd(string.Format("sc delete PostgreSQL"));
+                    SIRunEXE.RunCmd("sc delete PostgreSQL");
                     Thread.Sleep(2000);
                 }
             }
@@ -898,20 +888,20 @@ namespace EVMETOR.XSK.Setup
         {
             try
             {
-                string shortcutName = string.Format("汇食客门店系统.lnk");
+                string shortcutName = "汇食客门店系统.lnk";
                 // Uses SetupConfig.ClientType because _clienttype is set only by the wizard, which
                 // uninstall mode never shows.
                 if (SetupConfig.ClientType == "1")
                 {
-                    shortcutName = string.Format("汇食客门店系统(主).lnk");
+                    shortcutName = "汇食客门店系统(主).lnk";
                 }
                 else if (SetupConfig.ClientType == "2")
                 {
-                    shortcutName = string.Format("汇食客门店系统(副).lnk");
+                    shortcutName = "汇食客门店系统(副).lnk";
                 }
                 else if (SetupConfig.ClientType == "3")
                 {
-                    shortcutName = string.Format("汇食客自助点餐系统.lnk");
+                    shortcutName = "汇食客自助点餐系统.lnk";
                 }
                 //客户端桌面快捷方式
                 string lnkFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), shortcutName);
@@ -919,30 +909,30 @@ namespace EVMETOR.XSK.Setup
                 {
                     System.IO.File.Delete(lnkFile);
                 }
-                lnkFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), string.Format("汇食客出品系统.lnk", SetupConfig.ProductName, SetupConfig.CustomerName));
+                lnkFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "汇食客出品系统.lnk");
                 if (System.IO.File.Exists(lnkFile))
                 {
                     System.IO.File.Delete(lnkFile);
                 }
-                shortcutName = string.Format("汇食客门店系统.lnk");
+                shortcutName = "汇食客门店系统.lnk";
                 if (SetupConfig.ClientType == "1")
                 {
-                    shortcutName = string.Format("汇食客门店系统(主).lnk");
+                    shortcutName = "汇食客门店系统(主).lnk";
                 }
                 else if (SetupConfig.ClientType == "2")
                 {
-                    shortcutName = string.Format("汇食客门店系统(副).lnk");
+                    shortcutName = "汇食客门店系统(副).lnk";
                 }
                 else if (SetupConfig.ClientType == "3")
                 {
-                    shortcutName = string.Format("汇食客自助点餐系统.lnk");
+                    shortcutName = "汇食客自助点餐系统.lnk";
                 }
                 lnkFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), shortcutName);
                 if (System.IO.File.Exists(lnkFile))
                 {
                     System.IO.File.Delete(lnkFile);
                 }
-                lnkFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), string.Format("汇食客出品系统.lnk", SetupConfig.ProductName, SetupConfig.CustomerName));
+                lnkFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "汇食客出品系统.lnk");
                 if (System.IO.File.Exists(lnkFile))
                 {
                     System.IO.File.Delete(lnkFile);
@@ -970,7 +960,7 @@ namespace EVMETOR.XSK.Setup
         private void DeleteFiles(string path)
         {
             bgwRollback.ReportProgress(45, "卸载进度: 开始删除文件...");
-            if (System.IO.Directory.Exists(path) == true)
+            if (System.IO.Directory.Exists(path))
             {
                 try
                 {

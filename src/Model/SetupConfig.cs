@@ -26,8 +26,6 @@ namespace EVMETOR.Model
 
         public static string MerchantCode { get { return ConfigurationManager.AppSettings["MerchantCode"]; } }
 
-        public static string CustomerName { get { return ConfigurationManager.AppSettings["CustomerName"]; } }
-
         public static string LockSrvAppName { get { return ConfigurationManager.AppSettings["LockSrvAppName"]; } }
 
         public static string LockSrvName { get { return ConfigurationManager.AppSettings["LockSrvName"]; } }
